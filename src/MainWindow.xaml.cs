@@ -40,7 +40,7 @@ namespace WpfApplication3
            {
                if (MessageBoxResult.Yes == MessageBox.Show("Do You Want To Continue Yure Saved Game ?", "", MessageBoxButton.YesNo, MessageBoxImage.Question))
                {
-                   akharinGame.Loading(btn, mine.Block, flagBombImage[0]);
+                   akharinGame.Loading(btn, MainWindow.mine.Block, flagBombImage[0]);
                    bombNumber.Text = flagCount.ToString();
                    myTime.Text = time.ToString();
                    numberColor(btn);
