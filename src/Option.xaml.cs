@@ -12,7 +12,7 @@ namespace WpfApplication3
         /// Board size shared by every window: [0] rows, [1] columns, [2] mines. The constructor
         /// replaces it with a zeroed array, which is refilled only when a level is chosen.
         /// </summary>
-        public static int[] saveNumber;
+        public static int[] saveNumber = new int[3];
         SoundPlayer soundPlayer;
         public Option()
         {
