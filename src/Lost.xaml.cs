@@ -6,8 +6,8 @@ namespace WpfApplication3
     public partial class Lost : Window
     {
         /// <summary>
-        /// Restart only hides this dialog, which raises no Closed event, so Lost_Closed does not
-        /// open a second board.
+        /// Restart and New Game unhook Lost_Closed before closing this dialog, so it does not open
+        /// a second board.
         /// </summary>
         Save saveGameRun;
         public static bool runingGame;
@@ -41,7 +41,8 @@ namespace WpfApplication3
 
         private void Button_Click_2(object sender, RoutedEventArgs e)
         {
-            this.Hide();
+            Closed -= Lost_Closed;
+            this.Close();
             // Set before the window is built, so its constructor reloads gameRuning.txt and
             // replays the same mines.
             runingGame = true;
@@ -53,7 +54,8 @@ namespace WpfApplication3
 
         private void Button_Click_3(object sender, RoutedEventArgs e)
         {
-            this.Hide();
+            Closed -= Lost_Closed;
+            this.Close();
             MainWindow mine = new MainWindow(Option.saveNumber[0], Option.saveNumber[1],Option.saveNumber[2]);
             mine.Show();
         }

@@ -154,8 +154,8 @@ namespace WpfApplication3
       
        /// <summary>
        /// Static and shared by all windows. It is cleared on the exit paths and after a chord opens
-       /// a mine. While it is false, chord opening, the close and Exit handlers and Lost_Closed do
-       /// nothing.
+       /// a mine, until the chord has ended on a new board. While it is false, chord opening, the
+       /// close and Exit handlers and Lost_Closed do nothing.
        /// </summary>
        public static bool endCheck;
        void timer_Tick(object sender, EventArgs e)
@@ -188,7 +188,14 @@ namespace WpfApplication3
            // Opened cells hold the shared Brushes.White instance, so a reference comparison tells
            // opened cells from closed ones.
            if (temp.Background == Brushes.White && mine.Block[i, j].Number != 0 && TedadFlags(i, j))
+           {
+               MineSweeper board = mine;
                openBox(i, j);
+               // A mine cleared endCheck to stop the rest of the block; the board that the Lost
+               // dialog built since then plays on.
+               if (mine != board)
+                   endCheck = true;
+           }
        }
 
        /// <summary>
@@ -348,6 +355,7 @@ namespace WpfApplication3
                    if (flagCount == 0)
                        if (Win())
                        {
+                           timer.Stop();
                            Winner winner = new Winner();
                            winner.ShowDialog();
                        }
@@ -457,6 +465,7 @@ namespace WpfApplication3
        /// </summary>
        private void MenuItem_Click_2(object sender, RoutedEventArgs e)
        {
+           timer.Stop();
            this.Hide();
            MainWindow mine = new MainWindow(Option.saveNumber[0], Option.saveNumber[1],Option.saveNumber[2]);
            mine.Show();
@@ -467,7 +476,15 @@ namespace WpfApplication3
            this.Hide();
            Option opt = new Option();
            opt.ShowDialog();
-           
+           // Closed without a level: Option zeroed the size, so it is put back and this board is
+           // shown again. A chosen level has replaced this board, so its clock stops.
+           if (Option.saveNumber[2] == 0)
+           {
+               Option.saveNumber = new int[] { height, width, MineSweeper.bombNumbers };
+               this.Show();
+           }
+           else
+               timer.Stop();
        }
 
        /// <summary>
@@ -505,6 +522,7 @@ namespace WpfApplication3
        {
            if (e.Key == System.Windows.Input.Key.F2)
            {
+               timer.Stop();
                this.Hide();
                MainWindow mine = new MainWindow(Option.saveNumber[0], Option.saveNumber[1],Option.saveNumber[2]);
                mine.Show();
@@ -514,7 +532,13 @@ namespace WpfApplication3
                this.Hide();
                Option opt = new Option();
                opt.ShowDialog();
-
+               if (Option.saveNumber[2] == 0)
+               {
+                   Option.saveNumber = new int[] { height, width, MineSweeper.bombNumbers };
+                   this.Show();
+               }
+               else
+                   timer.Stop();
            }
        }
 

@@ -9,8 +9,8 @@ namespace WpfApplication3
     public partial class Winner : Window
     {
         /// <summary>
-        /// Shown modally once every flag covers a mine. Both choices leave the old board window
-        /// hidden rather than closed.
+        /// Shown modally once every flag covers a mine. New Game closes this dialog; the old board
+        /// window stays open.
         /// </summary>
         public Winner()
         {
@@ -25,7 +25,7 @@ namespace WpfApplication3
 
         private void Button_Click_2(object sender, RoutedEventArgs e)
         {
-            this.Hide();
+            this.Close();
             MainWindow mine = new MainWindow(Option.saveNumber[0], Option.saveNumber[1], Option.saveNumber[2]);
             mine.Show();
         }
