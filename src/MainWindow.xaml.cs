@@ -77,8 +77,7 @@ namespace WpfApplication3
            width = y;
            height = x;
            btn = new MyButton[height, width];
-           // MineSweeper takes (columns, rows) and swaps them, so its Block is indexed [row,
-           // column] like btn.
+           // MineSweeper takes (columns, rows); its Block is indexed [row, column] like btn.
            mine = new MineSweeper(width, height);
            myTime = new TextBox();
            myText = new Label();

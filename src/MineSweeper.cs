@@ -5,40 +5,38 @@ using System.Windows;
 namespace WpfApplication3
 {
     /// <summary>
-    /// Board model. The constructor receives (columns, rows) and swaps them, so width holds the row
-    /// count, height the column count, and Block is indexed [row, column].
+    /// Board model. The constructor receives (columns, rows), and Block is indexed [row, column].
     /// </summary>
     public class MineSweeper
     {
       
 
-        public static int f = 0;
         public static int bombNumbers;
         private Box[,] block;
-        public int width;
-        public int height;
+        public int rows;
+        public int columns;
 
         public Box[,] Block
         { get { return block; } }
         public MineSweeper(int width, int height)
         {
-            this.width = height;
-            this.height = width;
-            block = new Box[this.width, this.height];
-            for (int i = 0; i < this.width; i++)
-                for (int j = 0; j < this.height; j++)
+            rows = height;
+            columns = width;
+            block = new Box[rows, columns];
+            for (int i = 0; i < rows; i++)
+                for (int j = 0; j < columns; j++)
                     block[i, j] = new Box();
 
             // Order matters: mines first, then the counts, then zero cells are marked free as
             // flood-fill seeds.
             RandomBox();
 
-            for (int i = 0; i < this.width; i++)
-                for (int j = 0; j < this.height; j++)
+            for (int i = 0; i < rows; i++)
+                for (int j = 0; j < columns; j++)
                     IncreaseNum(block, i, j);
 
-            for (int i = 0; i < this.width; i++)
-                for (int j = 0; j < this.height; j++)
+            for (int i = 0; i < rows; i++)
+                for (int j = 0; j < columns; j++)
                     if (block[i, j].Number == 0 && !block[i, j].IsBomb)
                         block[i, j].MakeFree();
         }
@@ -64,11 +62,11 @@ namespace WpfApplication3
 
         }
         /// <summary>
-        /// i is the row, bounded by width (the row count), and j the column, bounded by height.
+        /// i is the row, bounded by rows, and j the column, bounded by columns.
         /// </summary>
         public bool InSide(int i, int j)
         {
-            if (i >= 0 && i < width && j >= 0 && j < height)
+            if (i >= 0 && i < rows && j >= 0 && j < columns)
                 return true;
             else
                 return false;
@@ -87,8 +85,8 @@ namespace WpfApplication3
             Random r = new Random();
             for (k = 0; k < bombNumbers; k++)
             {
-                i = r.Next(0, width);
-                j = r.Next(0, height);
+                i = r.Next(0, rows);
+                j = r.Next(0, columns);
                 if (block[i, j].IsBomb)
                     k--;
                 else
