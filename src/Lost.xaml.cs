@@ -27,8 +27,8 @@ namespace WpfApplication3
             if (MainWindow.endCheck)
             {
                 Close();
-                MainWindow mine = new MainWindow(Option.saveNumber[0], Option.saveNumber[1],Option.saveNumber[2]);
-                mine.Show();
+                MainWindow board = new MainWindow(Option.saveNumber[0], Option.saveNumber[1],Option.saveNumber[2]);
+                board.Show();
             }
         }
 
@@ -47,8 +47,8 @@ namespace WpfApplication3
             // replays the same mines.
             runingGame = true;
   
-            MainWindow mine = new MainWindow(Option.saveNumber[0], Option.saveNumber[1],Option.saveNumber[2]);
-            mine.Show();
+            MainWindow board = new MainWindow(Option.saveNumber[0], Option.saveNumber[1],Option.saveNumber[2]);
+            board.Show();
             
         }
 
@@ -56,8 +56,8 @@ namespace WpfApplication3
         {
             Closed -= Lost_Closed;
             this.Close();
-            MainWindow mine = new MainWindow(Option.saveNumber[0], Option.saveNumber[1],Option.saveNumber[2]);
-            mine.Show();
+            MainWindow board = new MainWindow(Option.saveNumber[0], Option.saveNumber[1],Option.saveNumber[2]);
+            board.Show();
         }
 
     }

@@ -31,8 +31,8 @@ namespace WpfApplication3
            akharinGame.sr = new StreamReader(".\\AkharinGame.txt");
            // Must come before the resume: this constructor fills the static grid, counters and
            // text boxes that the loading writes into.
-           MainWindow mine = new MainWindow(Convert.ToInt32(akharinGame.sr.ReadLine()), Convert.ToInt32(akharinGame.sr.ReadLine()),Convert.ToInt32(akharinGame.sr.ReadLine()));
-           mine.Show();
+           MainWindow board = new MainWindow(Convert.ToInt32(akharinGame.sr.ReadLine()), Convert.ToInt32(akharinGame.sr.ReadLine()),Convert.ToInt32(akharinGame.sr.ReadLine()));
+           board.Show();
            Thread.Sleep(180);
            // An empty minesWeeper.txt means there is no saved game; closing with any answer but
            // Yes empties it.
@@ -40,7 +40,7 @@ namespace WpfApplication3
            {
                if (MessageBoxResult.Yes == MessageBox.Show("Do You Want To Continue Yure Saved Game ?", "", MessageBoxButton.YesNo, MessageBoxImage.Question))
                {
-                   akharinGame.Loading(btn, MainWindow.mine.Block, flagBombImage[0]);
+                   akharinGame.Loading(btn, mine.Block, flagBombImage[0]);
                    bombNumber.Text = flagCount.ToString();
                    myTime.Text = time.ToString();
                    numberColor(btn);
@@ -188,11 +188,11 @@ namespace WpfApplication3
            // opened cells from closed ones.
            if (temp.Background == Brushes.White && mine.Block[i, j].Number != 0 && TedadFlags(i, j))
            {
-               MineSweeper board = mine;
+               MineSweeper before = mine;
                openBox(i, j);
                // A mine cleared endCheck to stop the rest of the block; the board that the Lost
                // dialog built since then plays on.
-               if (mine != board)
+               if (mine != before)
                    endCheck = true;
            }
        }
@@ -466,8 +466,8 @@ namespace WpfApplication3
        {
            timer.Stop();
            this.Hide();
-           MainWindow mine = new MainWindow(Option.saveNumber[0], Option.saveNumber[1],Option.saveNumber[2]);
-           mine.Show();
+           MainWindow board = new MainWindow(Option.saveNumber[0], Option.saveNumber[1],Option.saveNumber[2]);
+           board.Show();
        }
 
        private void MenuItem_Click_1(object sender, RoutedEventArgs e)
@@ -523,8 +523,8 @@ namespace WpfApplication3
            {
                timer.Stop();
                this.Hide();
-               MainWindow mine = new MainWindow(Option.saveNumber[0], Option.saveNumber[1],Option.saveNumber[2]);
-               mine.Show();
+               MainWindow board = new MainWindow(Option.saveNumber[0], Option.saveNumber[1],Option.saveNumber[2]);
+               board.Show();
            }
            else if (e.Key == System.Windows.Input.Key.F5)
            {

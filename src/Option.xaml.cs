@@ -30,8 +30,8 @@ namespace WpfApplication3
             saveNumber[0] = 9;
             saveNumber[1] = 9;
             saveNumber[2] = 10;
-            MainWindow mine = new MainWindow(saveNumber[0], saveNumber[1], saveNumber[2]);
-            mine.Show();
+            MainWindow board = new MainWindow(saveNumber[0], saveNumber[1], saveNumber[2]);
+            board.Show();
             this.Close();
         }
 
@@ -41,8 +41,8 @@ namespace WpfApplication3
             saveNumber[0] = 12;
             saveNumber[1] = 17;
             saveNumber[2] = 40;
-            MainWindow mine = new MainWindow(saveNumber[0], saveNumber[1],saveNumber[2]);
-            mine.Show();
+            MainWindow board = new MainWindow(saveNumber[0], saveNumber[1],saveNumber[2]);
+            board.Show();
             this.Close();
         }
 
@@ -52,8 +52,8 @@ namespace WpfApplication3
             saveNumber[0] = 16;
             saveNumber[1] = 38;
             saveNumber[2] = 100;
-            MainWindow mine = new MainWindow(saveNumber[0], saveNumber[1],saveNumber[2]);
-            mine.Show();
+            MainWindow board = new MainWindow(saveNumber[0], saveNumber[1],saveNumber[2]);
+            board.Show();
             this.Close();
 
         

@@ -26,8 +26,8 @@ namespace WpfApplication3
         private void Button_Click_2(object sender, RoutedEventArgs e)
         {
             this.Close();
-            MainWindow mine = new MainWindow(Option.saveNumber[0], Option.saveNumber[1], Option.saveNumber[2]);
-            mine.Show();
+            MainWindow board = new MainWindow(Option.saveNumber[0], Option.saveNumber[1], Option.saveNumber[2]);
+            board.Show();
         }
      
     }
