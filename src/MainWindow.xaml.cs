@@ -140,7 +140,7 @@ namespace WpfApplication3
            // gameRuning.txt. This must run before that file is emptied below.
            if (Lost.runingGame)
            {
-               akharinGame.LoadingTheRunigGami(btn, mine.Block);
+               akharinGame.LoadingTheRuningGame(btn, mine.Block);
                // Reset so that the following boards are random again.
                Lost.runingGame = false;
            }

@@ -128,7 +128,7 @@ namespace WpfApplication3
  /// <summary>
  /// Overwrites Option.saveNumber from the file, and those values then bound the loops.
  /// </summary>
- public void LoadingTheRunigGami(MyButton[,] myBtn, MineSweeper.Box[,] btn)
+ public void LoadingTheRuningGame(MyButton[,] myBtn, MineSweeper.Box[,] btn)
  {
      sr3 = new StreamReader(".\\gameRuning.txt");
      Option.saveNumber[0] = Convert.ToInt32(sr3.ReadLine());
